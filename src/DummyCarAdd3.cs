@@ -1,0 +1,91 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Traffic car for lane 2 (x = 9); the fastest of the three lanes, at 1.7 units each physics step.
+/// </summary>
+[System.Serializable]
+public class DummyCarAdd3 : MonoBehaviour
+{
+    public Transform CarCrushSound;
+    private string tagCollider;
+
+    public void FixedUpdate()
+    {
+        if (Car.SignalValue <= 0)
+        {
+            Vector3 vz = transform.position;
+            vz.z = transform.position.z + 1.7f;
+            transform.position = vz;
+        }
+
+        if ((transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
+        {
+            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[2] -= 1;
+        }
+        if (transform.position.y >= 3)
+        {
+            int temp;
+            temp = 0;
+
+            Vector3 v = transform.position;
+            v.y = temp;
+            transform.position = v;
+        }
+    }
+    /// <summary>
+    /// Runs as a coroutine, so the DummyCar case can wait before it destroys the car.
+    /// </summary>
+    public IEnumerator OnCollisionEnter(Collision collision)
+    {
+        tagCollider = collision.gameObject.tag;
+        // Crash by the player: it leaves a wreck and a sound, gives the bonus and takes one off
+        // the lane-2 count.
+        if (tagCollider == "Car")
+        {
+            rigidbody.sleepVelocity = 0.1f;
+            GameObject goCrushedCar = (GameObject)Instantiate(GlobalDefinitions.CarCrushTransforms[ResourcesLoad.FindOtherCarColor(gameObject)], new Vector3(transform.position.x, transform.position.y, (transform.position.z)), Quaternion.identity);
+            if (showLogo.soundOnOff == 1) Instantiate(CarCrushSound, new Vector3(transform.position.x, transform.position.y, (transform.position.z)), Quaternion.identity);
+            GlobalDefinitions.CrushBonus();
+            Destroy(gameObject);
+            ResourcesLoad.arrCount_CarsPerLane[2] -= 1;
+        }
+        else if (tagCollider == "Obstacle")
+        {
+            // Obstacle contact lifts the car to y = 2 and puts it back in lane x = 9.
+            rigidbody.sleepVelocity = 0.1f;
+            int temp2;
+            temp2 = 2;
+
+            Vector3 v = transform.position;
+            v.y = temp2;
+            transform.position = v;
+
+            int temp3;
+            temp3 = 9;
+
+            Vector3 v2 = transform.position;
+            v2.x = temp3;
+            transform.position = v2;
+        }
+        else if (tagCollider == "DummyCar")
+        {
+            rigidbody.sleepVelocity = 0.1f;
+            // Waits 0.1 s before removing the car; the count goes down only after the wait.
+            yield return new WaitForSeconds(0.1f);
+            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[2] -= 1;
+        }
+    }
+    /// <summary>
+    /// Pins the car to x = 9 every frame.
+    /// </summary>
+    public void Update()
+    {
+        int temp;
+        temp = 9;
+
+        Vector3 v = transform.position;
+        v.x = temp;
+        transform.position = v;
+    }
+}
