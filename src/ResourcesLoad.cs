@@ -252,9 +252,9 @@ public class ResourcesLoad : MonoBehaviour
 				index++;
 			}
 			
-			if(GlobalDefinitions.intCarPos != GlobalDefinitions.CarPos_Mid)
+			if(GlobalDefinitions.intCarPos != GlobalDefinitions.CarPos_Middle)
 			{
-				arrTimeGainPos[index] = GlobalDefinitions.CarPos_Mid;
+				arrTimeGainPos[index] = GlobalDefinitions.CarPos_Middle;
 				index++;
 			}
 			
