@@ -88,6 +88,18 @@ public class TimerControlScript : MonoBehaviour
 		static TimerControlScript () {
 		}
 		
+		public virtual void Start () {
+			EtceteraAndroidManager.alertButtonClickedEvent += alertButtonClicked;
+			EtceteraAndroidManager.promptFinishedWithTextEvent += promptFinishedWithTextEvent;
+			goGuiEnergyBar = GameObject.Find("guiEnergyBar");
+			if (showLogo.soundOnOff == 1) soundOnOffBut = 0; else soundOnOffBut = 1;
+			Levels = 1;
+			Time.timeScale = 1f;
+			GlobalDefinitions.intTotalCrushBonus = 0;
+			timeStop = null;
+			ResourcesLoad.intTimeGainedAtLevel = 0;
+		}
+		
 		/// <summary>
 		/// Stores the entered name and moves to the high-score scene.
 		/// </summary>

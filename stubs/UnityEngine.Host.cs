@@ -113,8 +113,13 @@ namespace UnityEngine
 			catch (TargetInvocationException e)
 			{
 				Errors.Add(e.InnerException);
-				Print("Exception in " + s.GetType().Name + "." + message + ": " + e.InnerException);
+				Print("Exception in " + s.GetType().Name + "." + message + ": " + Brief(e.InnerException));
 			}
+		}
+
+		static string Brief(Exception e)
+		{
+			return e.GetType().Name + ": " + e.Message + " " + (e.StackTrace ?? "").Split('\n')[0].Trim();
 		}
 
 		static void SendAll(string message)
@@ -205,7 +210,7 @@ namespace UnityEngine
 			catch (Exception e)
 			{
 				Errors.Add(e);
-				Print("Exception in coroutine of " + r.owner.GetType().Name + ": " + e);
+				Print("Exception in coroutine of " + r.owner.GetType().Name + ": " + Brief(e));
 				return false;
 			}
 			r.resumeAt = r.body.Current is WaitForSeconds w ? clock + w.seconds : clock + 1e-9;
