@@ -608,6 +608,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		// Length 2 matches the two lanes the fuel spawn logic writes.
 		arrFuelPos = new int[2];
 		goFuelRed = GameObject.Find ("fuel_red");
+		// The jump area is the one CarAnim's jump button covers, in the same screen coordinates.
+		rectJumpAcc = new Rect (0, 80, Screen.width, Screen.height - 150);
 		// turnAngle here is 40 in the centre, but FixedUpdate resets it to 20 or 10 on its first
 		// step.
 		if((transform.position.x > roadBoundary) || (transform.position.x < -roadBoundary))	

@@ -83,22 +83,22 @@ public class settings : MonoBehaviour
 	public virtual void setGUI()
 	{
 		// Any other value leaves both glows as they were.
-		if (GlobalDefinitions.PlayControls == 0) //accelerometer
+		if (showLogo.playControl == "acceleration") //accelerometer
 		{
 			SetAlpha(cont_accel_glow, 1);
 			SetAlpha(cont_button_glow, 0);
-		} else if (GlobalDefinitions.PlayControls == 1) //buttons
+		} else if (showLogo.playControl == "buttons") //buttons
 		{
 			SetAlpha(cont_accel_glow, 0);
 			SetAlpha(cont_button_glow, 1);
 		}
 		
 		
-		if (GlobalDefinitions.Sound == 1) //on
+		if (showLogo.soundOnOff == 1) //on
 		{
 			SetAlpha(soundon_glow, 1);
 			SetAlpha(soundoff_glow, 0);
-		} else if (GlobalDefinitions.Sound == 0) //off
+		} else if (showLogo.soundOnOff == 0) //off
 		{
 			SetAlpha(soundon_glow, 0);
 			SetAlpha(soundoff_glow, 1);
@@ -138,11 +138,11 @@ public class settings : MonoBehaviour
 		if (GUI.Button(new Rect(btnPosition.x+380, btnPosition.y, btnPosition.width, btnPosition.height), "", "")) { //help
 		}
 		
-		if (GUI.Button(btnSettings, "", "")) GlobalDefinitions.PlayControls = 0; //accel
-		if (GUI.Button(new Rect(btnSettings.x+220, btnSettings.y, btnSettings.width, btnSettings.height), "", "")) GlobalDefinitions.PlayControls = 1; //buttons
+		if (GUI.Button(btnSettings, "", "")) showLogo.playControl = "acceleration"; //accel
+		if (GUI.Button(new Rect(btnSettings.x+220, btnSettings.y, btnSettings.width, btnSettings.height), "", "")) showLogo.playControl = "buttons"; //buttons
 		
-		if (GUI.Button(new Rect(btnSettings.x, btnSettings.y+100, btnSettings.width, btnSettings.height), "", "")) GlobalDefinitions.Sound = 1; //sound on
-		if (GUI.Button(new Rect(btnSettings.x+220, btnSettings.y+100, btnSettings.width, btnSettings.height), "", "")) GlobalDefinitions.Sound = 0; //sound off
+		if (GUI.Button(new Rect(btnSettings.x, btnSettings.y+100, btnSettings.width, btnSettings.height), "", "")) showLogo.soundOnOff = 1; //sound on
+		if (GUI.Button(new Rect(btnSettings.x+220, btnSettings.y+100, btnSettings.width, btnSettings.height), "", "")) showLogo.soundOnOff = 0; //sound off
    
 		// Difficulty buttons are 60 wide at x 505, 625 and 745, and y 300.
 		if (GUI.Button(new Rect(btnSettings.x+5, btnSettings.y+190, btnSettings.width-30, btnSettings.height), "", "")) GlobalDefinitions.Difficulty = 0; //easy

@@ -270,7 +270,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		internal static System.Random source = new System.Random();
+		static System.Random source = new System.Random();
+
+		public static int seed { set { source = new System.Random(value); } }
 
 		public static float value { get { return (float)source.NextDouble(); } }
 

@@ -17,6 +17,7 @@ public abstract class Play : IDisposable
 		showLogo.playControl = "acceleration";
 		GlobalDefinitions.Difficulty = 0;
 		Time.timeScale = 1;
+		UnityEngine.Random.seed = 7;
 		Input.acceleration = Vector3.zero;
 		Common.connected = null;
 		EtceteraAndroid.openDialog = null;
