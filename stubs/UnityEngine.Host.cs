@@ -77,9 +77,15 @@ namespace UnityEngine
 			RunStarts();
 		}
 
+		/// <summary>The scene's objects that are neither destroyed nor inactive.</summary>
+		internal static IEnumerable<GameObject> Live()
+		{
+			return objects.Where(o => !o.destroyed && o.active);
+		}
+
 		static IEnumerable<MonoBehaviour> Scripts()
 		{
-			foreach (GameObject o in objects.ToArray())
+			foreach (GameObject o in Live().ToArray())
 				foreach (MonoBehaviour s in o.components.OfType<MonoBehaviour>().ToArray())
 					if (!s.destroyed && o.active) yield return s;
 		}
@@ -228,7 +234,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Colliders()
 		{
-			return objects.Where(o => !o.destroyed && o.active).Select(o => o.collider).Where(c => c);
+			return Live().Select(o => o.collider).Where(c => c);
 		}
 
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
@@ -247,12 +253,17 @@ namespace UnityEngine
 					if (contacts.Contains((a, b))) continue;
 					Collision withB = new Collision { gameObject = b.gameObject, rigidbody = b.rigidbody };
 					Collision withA = new Collision { gameObject = a.gameObject, rigidbody = a.rigidbody };
-					foreach (MonoBehaviour s in a.gameObject.components.OfType<MonoBehaviour>().ToArray())
-						if (a && !s.destroyed) Send(s, "OnCollisionEnter", withB);
-					foreach (MonoBehaviour s in b.gameObject.components.OfType<MonoBehaviour>().ToArray())
-						if (b && !s.destroyed) Send(s, "OnCollisionEnter", withA);
+					Touched(a, withB);
+					Touched(b, withA);
 				}
 			contacts = now;
+		}
+
+		/// <summary>OnCollisionEnter on the scripts of a collider that the other side has not destroyed.</summary>
+		static void Touched(Collider side, Collision with)
+		{
+			foreach (MonoBehaviour s in side.gameObject.components.OfType<MonoBehaviour>().ToArray())
+				if (side && !s.destroyed) Send(s, "OnCollisionEnter", with);
 		}
 
 		/// <summary>Takes an object and its children out of the scene at once; OnDisable runs on their scripts.</summary>
@@ -458,8 +469,10 @@ namespace UnityEngine
 		static void Set(string key, object value)
 		{
 			Values()[key] = JsonSerializer.SerializeToElement(value);
-			File.WriteAllText(path, JsonSerializer.Serialize(values));
+			Save();
 		}
+
+		static void Save() { File.WriteAllText(path, JsonSerializer.Serialize(values)); }
 
 		public static string GetString(string key)
 		{
@@ -479,7 +492,7 @@ namespace UnityEngine
 
 		public static void DeleteKey(string key)
 		{
-			if (Values().Remove(key)) File.WriteAllText(path, JsonSerializer.Serialize(values));
+			if (Values().Remove(key)) Save();
 		}
 	}
 

@@ -104,16 +104,11 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
-		static IEnumerable<GameObject> Live()
-		{
-			return Host.objects.Where(o => !o.destroyed && o.active);
-		}
-
 		/// <summary>An active scene object by name; "a/b" walks from an object a to its child b.</summary>
 		public static GameObject Find(string name)
 		{
 			string[] path = name.Split('/');
-			foreach (GameObject o in Live())
+			foreach (GameObject o in Host.Live())
 			{
 				if (o.name != path[0] || (path.Length > 1 && o.transform.parent != null)) continue;
 				Transform t = path.Length > 1 ? o.transform.Find(string.Join("/", path.Skip(1))) : o.transform;
@@ -122,9 +117,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindWithTag(string tag) { return Live().FirstOrDefault(o => o.tag == tag); }
+		public static GameObject FindWithTag(string tag) { return Host.Live().FirstOrDefault(o => o.tag == tag); }
 
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Live().Where(o => o.tag == tag).ToArray(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Live().Where(o => o.tag == tag).ToArray(); }
 	}
 
 	public class Component : Object
@@ -418,7 +413,7 @@ namespace UnityEngine
 			foreach (Collider c in Host.Colliders())
 			{
 				Bounds b = c.bounds;
-				float enter = 0, exit = float.MaxValue;
+				float enter = float.MinValue, exit = float.MaxValue;
 				bool hit = true;
 				float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 				float[] lo = { b.min.x, b.min.y, b.min.z }, hi = { b.max.x, b.max.y, b.max.z };
@@ -434,8 +429,8 @@ namespace UnityEngine
 					exit = Math.Min(exit, Math.Max(t1, t2));
 					hit = enter <= exit;
 				}
-				bool inside = o[0] >= lo[0] && o[0] <= hi[0] && o[1] >= lo[1] && o[1] <= hi[1] && o[2] >= lo[2] && o[2] <= hi[2];
-				if (hit && !inside && enter <= distance && enter < hitInfo.distance)
+				// A ray that starts inside the box enters it behind its origin.
+				if (hit && enter > 0 && enter <= distance && enter < hitInfo.distance)
 					hitInfo = new RaycastHit { collider = c, distance = enter };
 			}
 			return hitInfo.collider != null;
