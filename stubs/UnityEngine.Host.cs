@@ -68,6 +68,7 @@ namespace UnityEngine
 				return;
 			}
 			foreach (GameObject o in objects.Where(o => o.transform.parent == null).ToArray()) Destroy(o);
+			DestroyMarked();
 			objects.Clear();
 			routines.Clear();
 			resources.Clear();
@@ -144,17 +145,20 @@ namespace UnityEngine
 			{
 				SendAll("FixedUpdate");
 				Collide();
+				DestroyMarked();
 			}
 			SendAll("Update");
 			RunInvokes();
 			RunRoutines();
 			SendAll("LateUpdate");
+			DestroyMarked();
 			Labels.Clear();
 			foreach (MonoBehaviour s in Scripts().ToArray())
 			{
 				GUI.matrix = Matrix4x4.identity;
 				Send(s, "OnGUI");
 			}
+			DestroyMarked();
 			click = null;
 			touch = null;
 			if (pendingLoad != null)
@@ -259,17 +263,35 @@ namespace UnityEngine
 			contacts = now;
 		}
 
-		/// <summary>OnCollisionEnter on the scripts of a collider that the other side has not destroyed.</summary>
 		static void Touched(Collider side, Collision with)
 		{
-			foreach (MonoBehaviour s in side.gameObject.components.OfType<MonoBehaviour>().ToArray())
-				if (side && !s.destroyed) Send(s, "OnCollisionEnter", with);
+			foreach (MonoBehaviour s in side.gameObject.components.OfType<MonoBehaviour>().ToArray()) Send(s, "OnCollisionEnter", with);
 		}
 
-		/// <summary>Takes an object and its children out of the scene at once; OnDisable runs on their scripts.</summary>
+		static readonly List<Object> marked = new List<Object>();
+
+		/// <summary>Marks an object or component; it stays alive until the host carries out the marked destructions.</summary>
 		internal static void Destroy(Object target)
 		{
-			if (!target || target is Transform) return;
+			if (target && !(target is Transform)) marked.Add(target);
+		}
+
+		/// <summary>After the physics step, after LateUpdate and at the end of the frame: what was marked, and what
+		/// OnDisable marks meanwhile, goes.</summary>
+		static void DestroyMarked()
+		{
+			while (marked.Count > 0)
+			{
+				Object target = marked[0];
+				marked.RemoveAt(0);
+				Remove(target);
+			}
+		}
+
+		/// <summary>Takes an object and its children out of the scene; OnDisable runs on their scripts.</summary>
+		static void Remove(Object target)
+		{
+			if (!target) return;
 			if (target is Component c)
 			{
 				if (c is MonoBehaviour s && s.awoken && c.gameObject.active) Send(s, "OnDisable");
@@ -278,7 +300,7 @@ namespace UnityEngine
 				return;
 			}
 			GameObject go = (GameObject)target;
-			foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
+			foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
 			foreach (MonoBehaviour s in go.components.OfType<MonoBehaviour>())
 				if (s.awoken && go.active) Send(s, "OnDisable");
 			foreach (Component part in go.components) part.destroyed = true;

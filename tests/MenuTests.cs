@@ -101,10 +101,13 @@ public class MenuTests : Play
 	{
 		GlobalDefinitions.TopSpeed = 3.5f;
 		Start("SceneAnimation");
-		Do("frames 60");
-		Assert.Null(GameObject.Find("DummyCar1_1"));
+		Assert.True(Until(() => !GameObject.Find("DummyCar1_1"), 100));
 		Assert.NotNull(GameObject.Find("carCrush(Clone)"));
-		Do("frames 180");
+		Assert.Equal(1, CarAnim.IncreaseMotSpeed1);
+		Assert.True(GameObject.Find("Car").animation.IsPlaying("obstacle"));
+		Do("frames 110");
+		Assert.True(CarAnim.IncreaseMotSpeed1 > 1);
+		Do("frames 80");
 		Assert.Equal(1, CarAnim.SignalValue);
 		Assert.True(CarAnim.IncreaseMotSpeed1 > 0);
 		Assert.StartsWith("scene mainScene", Do("frames 10"));
