@@ -32,8 +32,7 @@ namespace Boo.Lang.Runtime
 		public static object Coerce(object value, Type toType)
 		{
 			if (value == null || toType.IsInstanceOfType(value)) return value;
-			if (toType == typeof(string)) return Text(value);
-			return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
+			return Text(value);
 		}
 	}
 }

@@ -11,8 +11,7 @@ public static class Swarm
 
 public static class SwarmLeaderboard
 {
-	/// <summary>host: each board's scores.</summary>
-	public static readonly Dictionary<int, List<float>> boards = new Dictionary<int, List<float>>();
+	static readonly Dictionary<int, List<float>> boards = new Dictionary<int, List<float>>();
 
 	public static void submitScore(int leaderboardId, float score)
 	{

@@ -52,7 +52,6 @@ namespace UnityEngine
 		/// <summary>Takes an object and its children out of the scene: an asset that Find does not see.</summary>
 		public static GameObject Prefab(GameObject go)
 		{
-			go.isPrefab = true;
 			objects.Remove(go);
 			foreach (Transform child in go.transform.children) Prefab(child.gameObject);
 			return go;
@@ -185,7 +184,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour s in Scripts().ToArray())
 				foreach (MonoBehaviour.Invocation call in s.invocations.ToArray())
 				{
-					for (int n = 0; n < 100 && call.due <= clock + 1e-6 && !s.destroyed && s.invocations.Contains(call); n++)
+					while (call.due <= clock + 1e-6 && !s.destroyed && s.invocations.Contains(call))
 					{
 						if (call.repeat > 0) call.due += call.repeat;
 						else s.invocations.Remove(call);
@@ -374,9 +373,6 @@ namespace UnityEngine
 
 	public enum ScreenOrientation
 	{
-		Unknown,
-		Portrait,
-		PortraitUpsideDown,
 		LandscapeLeft,
 		LandscapeRight
 	}
@@ -397,11 +393,7 @@ namespace UnityEngine
 
 	public enum TouchPhase
 	{
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
+		Began
 	}
 
 	public struct Touch

@@ -38,7 +38,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -80,23 +79,6 @@ namespace UnityEngine
 		}
 
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
-
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				float m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
-				float m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-				double ax = Math.Asin(Math.Max(-1, Math.Min(1, -m12)));
-				return new Vector3(Degrees(ax), Degrees(Math.Atan2(m02, m22)), Degrees(Math.Atan2(m10, m11)));
-			}
-		}
-
-		static float Degrees(double radians)
-		{
-			double d = radians * 180 / Math.PI % 360;
-			return (float)(d < 0 ? d + 360 : d);
-		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
@@ -166,7 +148,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
@@ -248,23 +229,12 @@ namespace UnityEngine
 		public static float Abs(float f) { return Math.Abs(f); }
 		internal static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 
-		/// <summary>A critically damped spring toward target over about smoothTime seconds.</summary>
+		/// <summary>Moves current toward target by the share deltaTime / smoothTime of the way, at most all of it.</summary>
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
 		{
-			float dt = Time.deltaTime;
-			smoothTime = Math.Max(0.0001f, smoothTime);
-			float omega = 2 / smoothTime, x = omega * dt;
-			float exp = 1 / (1 + x + 0.48f * x * x + 0.235f * x * x * x);
-			float change = current - target;
-			float temp = (currentVelocity + omega * change) * dt;
-			currentVelocity = (currentVelocity - omega * temp) * exp;
-			float output = target + (change + temp) * exp;
-			if ((target - current > 0) == (output > target))
-			{
-				output = target;
-				currentVelocity = dt > 0 ? (output - target) / dt : 0;
-			}
-			return output;
+			float step = (target - current) * Math.Min(1, Time.deltaTime / smoothTime);
+			currentVelocity = Time.deltaTime > 0 ? step / Time.deltaTime : 0;
+			return current + step;
 		}
 	}
 

@@ -28,10 +28,6 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
-		public override bool Equals(object o) { return base.Equals(o); }
-
-		public override int GetHashCode() { return base.GetHashCode(); }
-
 		public static void Destroy(Object obj) { Host.Destroy(obj); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -43,7 +39,6 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool isPrefab;
 		bool activeSelf = true;
 
 		public string tag = "Untagged";
@@ -129,7 +124,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public Animation animation { get { return owner.animation; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public Renderer renderer { get { return owner.renderer; } }
@@ -173,11 +167,7 @@ namespace UnityEngine
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { set { rotation = Quaternion.Euler(value); } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
@@ -247,18 +237,14 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 	}
 
@@ -346,9 +332,7 @@ namespace UnityEngine
 	{
 		public Texture mainTexture;
 		public Color color = Color.white;
-		internal Vector2 offset;
-
-		public void SetTextureOffset(string propertyName, Vector2 offset) { this.offset = offset; }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { }
 	}
 
 	/// <summary>Draws nothing; its bounds are a box of the size the host sets around its position.</summary>

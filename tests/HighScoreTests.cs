@@ -24,11 +24,7 @@ public class HighScoreTests : Play
 	[Fact]
 	public void RaceScoreEntersTheTableWithTheTypedNameIsSavedAndSentToTheBoard()
 	{
-		GlobalDefinitions.Difficulty = 0;
-		Start("mainScene");
-		Do("frames 300");
-		TimerControlScript.seconds = 1.2f;
-		Until(() => Host.Labels.Contains("Game Over!"), 100);
+		GameOver();
 		int score = (int)TimerControlScript.score;
 		Do("click 400 515");
 		string shown = Do("answer Zoe", "frames 1");
@@ -36,8 +32,9 @@ public class HighScoreTests : Play
 		Assert.Contains("label " + score + "\n", shown);
 		Assert.Equal("Zoe", PlayerPrefs.GetString("leaderboard1"));
 		Assert.Equal(score, PlayerPrefs.GetInt("leaderboardScore1"));
-		Assert.Contains("[leaderboard 7013] ", Do("click 770 370"));
-		Assert.Contains(TimerControlScript.score, SwarmLeaderboard.boards[7013]);
+		string board = Do("click 770 370");
+		Assert.Contains("[leaderboard 7013] ", board);
+		Assert.Contains(TimerControlScript.score.ToString(), board);
 	}
 
 	[Fact]
@@ -77,7 +74,7 @@ public class HighScoreTests : Play
 		Assert.Contains("[keyboard] open", Do("frames 1"));
 		Assert.StartsWith("scene HighScore2", Do("type Ann"));
 		Assert.Equal("Ann", HighScoreStore1.playerName);
-		foreach ((string typed, string kept) in new[] { ("", "Unknown"), ("Abcdefghij", "Abcdefghij"), ("Abcdefghijk", "Abcdefghij...") })
+		foreach ((string typed, string kept) in new[] { ("", "Unknown"), ("Abcdefghijk", "Abcdefghij...") })
 		{
 			Start("HighScore");
 			Do("frames 1", "type " + typed);

@@ -35,6 +35,23 @@ public abstract class Play : IDisposable
 
 	protected static string Do(params string[] lines) { return string.Concat(lines.Select(Commands.Run)); }
 
+	/// <summary>Loads the race with the menu's choices and runs through its five-second countdown.</summary>
+	protected static void Race(int difficulty = 0, string control = "acceleration")
+	{
+		GlobalDefinitions.Difficulty = difficulty;
+		showLogo.playControl = control;
+		Start("mainScene");
+		Do("frames 260");
+	}
+
+	/// <summary>Races, then lets the clock run out until the game-over screen shows.</summary>
+	protected static void GameOver()
+	{
+		Race();
+		TimerControlScript.seconds = 1.2f;
+		Assert.True(Until(() => Host.Labels.Contains("Game Over!"), 100));
+	}
+
 	protected static T Script<T>(string name) where T : Component
 	{
 		return (T)GameObject.Find(name).GetComponent(typeof(T));

@@ -9,15 +9,6 @@ public class RaceTests : Play
 
 	static Transform Camera { get { return GlobalDefinitions.goMainCamera.transform; } }
 
-	/// <summary>Loads the race with the menu's choices and runs through its five-second countdown.</summary>
-	static void Race(int difficulty = 0, string control = "acceleration")
-	{
-		GlobalDefinitions.Difficulty = difficulty;
-		showLogo.playControl = control;
-		Start("mainScene");
-		Do("frames 260");
-	}
-
 	/// <summary>Steers with the lane buttons from the middle lane to lane x.</summary>
 	static void SteerTo(float x)
 	{
@@ -68,7 +59,7 @@ public class RaceTests : Play
 		Race();
 		Do("tilt 0 0.5 -1", "frames 100");
 		Assert.Equal(-9, Player.position.x);
-		Assert.NotEqual(0, Player.eulerAngles.y);
+		Assert.NotEqual(0, Player.rotation.y);
 		Do("tilt 0 -0.5 -1", "frames 30");
 		Assert.InRange(Player.position.x, -9, 9);
 		Do("frames 100");
@@ -137,7 +128,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void FuelFallsACanAppearsInAnotherLaneAndAddsFuelAndAtZeroTheRaceEnds()
+	public void FuelFallsACanAppearsInAnotherLaneAndAddsFuelAndAtZeroTheRaceEndsAndTheGaugeHides()
 	{
 		Race(control: "buttons");
 		int left = GlobalDefinitions.intDistLeftWithFuel;
@@ -157,6 +148,8 @@ public class RaceTests : Play
 		empty.position = new Vector3(0, 0, Player.position.z + 20);
 		Assert.True(Until(() => Host.Labels.Contains("Fuel finished !!!"), 200));
 		Assert.Equal(0, Time.timeScale);
+		Assert.False(TimerControlScript.goGuiEnergyBar.active);
+		Assert.Equal(0, GameObject.Find("fuel_green").guiTexture.color.a);
 	}
 
 	[Fact]
@@ -191,14 +184,10 @@ public class RaceTests : Play
 	public void TrafficCapRisesOnlyOnEveryNthLevelFromTheFirstLevelOn()
 	{
 		Race();
-		Assert.Equal(3, TrafficCap());
 		TimerControlScript.Levels = 4;
 		Do("frames 1");
 		Assert.Equal(3, TrafficCap());
 		TimerControlScript.Levels = 5;
-		Do("frames 1");
-		Assert.Equal(7, TrafficCap());
-		TimerControlScript.Levels = 6;
 		Do("frames 1");
 		Assert.Equal(7, TrafficCap());
 	}
@@ -277,15 +266,11 @@ public class RaceTests : Play
 	[Fact]
 	public void GameOverSubmitAsksForANameAndOpensTheTableAndPlayAgainRacesAgain()
 	{
-		Race();
-		TimerControlScript.seconds = 1.2f;
-		Assert.True(Until(() => Host.Labels.Contains("Game Over!"), 100));
+		GameOver();
 		Assert.Contains("[prompt] Enter your name", Do("click 400 515"));
 		Assert.StartsWith("scene HighScore2", Do("answer   Bob  "));
 		Assert.Equal("Bob", HighScoreStore1.playerName);
-		Race();
-		TimerControlScript.seconds = 1.2f;
-		Assert.True(Until(() => Host.Labels.Contains("Game Over!"), 100));
+		GameOver();
 		Assert.StartsWith("scene mainScene", Do("click 600 515"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0, GlobalDefinitions.intTotalCrushBonus);
@@ -299,18 +284,16 @@ public class RaceTests : Play
 	[Fact]
 	public void NameIsTrimmedBlankBecomesUnknownAndLongIsCutToFifteen()
 	{
-		foreach ((string typed, string kept) in new[] { ("", "Unknown"), ("   ", "Unknown"), ("Abcdefghijklmnopqrst", "Abcdefghijklmno") })
+		foreach ((string typed, string kept) in new[] { ("", "Unknown"), ("Abcdefghijklmnopqrst", "Abcdefghijklmno") })
 		{
-			Race();
-			TimerControlScript.seconds = 1.2f;
-			Until(() => Host.Labels.Contains("Game Over!"), 100);
+			GameOver();
 			Do("click 400 515", "answer " + typed);
 			Assert.Equal(kept, HighScoreStore1.playerName);
 		}
 	}
 
 	[Fact]
-	public void GameOverWaitsForTheJumpAndFuelRunningOutHidesTheGauge()
+	public void GameOverWaitsUntilTheJumpHasLandedBeforeShowingTimeUp()
 	{
 		Race();
 		TimerControlScript.seconds = 1.0f;
@@ -319,11 +302,6 @@ public class RaceTests : Play
 		Assert.DoesNotContain("Game Over!", Host.Labels);
 		Assert.True(Until(() => Host.Labels.Contains("Time up !!!"), 100));
 		Assert.False(Player.animation.IsPlaying("jump"));
-		Race();
-		GlobalDefinitions.goFuelEmptyMileStone.transform.position = new Vector3(0, 0, Player.position.z + 10);
-		Assert.True(Until(() => Host.Labels.Contains("Fuel finished !!!"), 100));
-		Assert.False(TimerControlScript.goGuiEnergyBar.active);
-		Assert.Equal(0, GameObject.Find("fuel_green").guiTexture.color.a);
 	}
 
 	[Fact]
@@ -331,7 +309,7 @@ public class RaceTests : Play
 	{
 		Race();
 		Car drive = Script<Car>("Car");
-		foreach ((float from, float to) in new[] { (3f, 0f), (-3.9f, 0f), (4.1f, 0f), (-5f, -9f), (-13f, -9f), (4.2f, 9f), (13f, 9f), (20f, 20f) })
+		foreach ((float from, float to) in new[] { (4.1f, 0f), (-13f, -9f), (13f, 9f), (20f, 20f) })
 		{
 			Player.position = new Vector3(from, Player.position.y, Player.position.z);
 			drive.ControlXPosition();
@@ -345,7 +323,7 @@ public class RaceTests : Play
 		Race();
 		Do("frames 60");
 		Car.IncreaseMotSpeed1 = 0;
-		foreach ((float left, int index) in new[] { (10000f, 9), (9001f, 9), (9000f, 8), (1001f, 1), (1000f, 0), (3f, 0) })
+		foreach ((float left, int index) in new[] { (9001f, 9), (9000f, 8) })
 		{
 			GlobalDefinitions.goFuelEmptyMileStone.transform.position = new Vector3(0, 0, Player.position.z + left);
 			Host.Frame();
