@@ -106,7 +106,8 @@ public static class Scenes
 		road.AddComponent<RoadAniPlay>();
 		Obj("Camera", 0, 5, 1000);
 		Obj("SceneAniForSound").AddComponent<SceneAniForSound>().BgSound = SoundPrefab("BgSound");
-		Obj("MainCamera", 0, 5, 1000);
+		// The car slides back to about z 590 in the five seconds; CarAnim removes it once it is 50 behind this camera.
+		Obj("MainCamera", 0, 5, 500);
 		// The intro car starts 30 ahead of the car it runs into; its script slides both back every frame.
 		GameObject car = Body(Sound("Car"), 4, 3, 8);
 		car.transform.position = new Vector3(0, -0.8f, 1097);

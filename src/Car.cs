@@ -328,6 +328,7 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				InvokeRepeating("leftmove" , 0, 0.01f);
 				CancelInvoke("rightmove");
 				CancelInvoke("moveleft");
+				CancelInvoke("moveright");
 				CancelInvoke("ControlXPosition");
 				leftBut = 0;
 				rightBut = 0;
@@ -608,7 +609,7 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		// Length 2 matches the two lanes the fuel spawn logic writes.
 		arrFuelPos = new int[2];
 		goFuelRed = GameObject.Find ("fuel_red");
-		// The jump area is the one CarAnim's jump button covers, in the same screen coordinates.
+		// The jump area that CarAnim's jump button covers, in screen pixels, as touches come.
 		rectJumpAcc = new Rect (0, 80, Screen.width, Screen.height - 150);
 		// turnAngle here is 40 in the centre, but FixedUpdate resets it to 20 or 10 on its first
 		// step.
@@ -825,7 +826,7 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 			AnimatedTextureUV.stopGroundAni = 0;
 			InvokeRepeating("IncreaseMotSpeed" , 0 , 0.5f);
 			CarFalse = 0 ;  
-			if (!(transform.position.x < -3.9f) && !(transform.position.x > 4.1f))
+			if (!(transform.position.x < -4.1f) && !(transform.position.x > 4.1f))
 				{
 					int a1 = 0; 
 					Vector3 pos8 = transform.position ; 

@@ -15,8 +15,8 @@ public class CarAnim : MonoBehaviour
     private float horiz;
 
     public static float motorInput = 3.5f;
-    public static readonly Rect btnLeft = new Rect(0, (Screen.height / 3), 120, 244);
-    public static readonly Rect btnRight = new Rect((Screen.height / 0.838f), (Screen.height / 3), 120, 244);
+    public static readonly Rect btnLeft = new Rect(0, (768 / 3), 120, 244);
+    public static readonly Rect btnRight = new Rect((768 / 0.838f), (768 / 3), 120, 244);
     private float prevPos;
     private float tempTime;
     private CarMovingDir intCarMovingDir;
@@ -91,7 +91,7 @@ public class CarAnim : MonoBehaviour
             }
             // Almost the whole screen is one invisible jump button; the lane buttons are drawn
             // first, so they take clicks inside their own area.
-            if (GUI.Button(new Rect(0, 80, Screen.width, Screen.height - 150), string.Empty, string.Empty))
+            if (GUI.Button(new Rect(0, 80, 1024, 768 - 150), string.Empty, string.Empty))
             {
 
                 motorInput = 0;
@@ -112,7 +112,7 @@ public class CarAnim : MonoBehaviour
     public void Update()
     {
         // Removes the player once it is more than 50 units behind the camera.
-        if (transform.position.z < goCamera.transform.position.z - 50) Destroy(transform.root);
+        if (transform.position.z < goCamera.transform.position.z - 50) Destroy(transform.root.gameObject);
 
         if (transform.animation.IsPlaying("obstacle"))
         {
@@ -279,9 +279,9 @@ public class CarAnim : MonoBehaviour
             AnimatedTextureUV.stopGroundAni = 0;
             InvokeRepeating("IncreaseMotSpeed", 0, 0.5f);
             CarAnim.CarFalse = 0;
-            // Snaps to the nearest lane centre: -9, 0 or 9. The bands overlap from 4 to 4.1, where
-            // the first match wins; x outside -13..13 is left as it is.
-            if (transform.position.x >= -3.9f && transform.position.x <= 4.1f) { Vector3 v = transform.position; v.x = 0; transform.position = v; yield break; }
+            // Snaps to the nearest lane centre: -9, 0 or 9. The bands overlap at -4.1 and from 4 to
+            // 4.1, where the first match wins; x outside -13..13 is left as it is.
+            if (transform.position.x >= -4.1f && transform.position.x <= 4.1f) { Vector3 v = transform.position; v.x = 0; transform.position = v; yield break; }
             if (transform.position.x >= -13 && transform.position.x <= -4.1f) { Vector3 v = transform.position; v.x = -9; transform.position = v; yield break; }
             if (transform.position.x >= 4 && transform.position.x <= 13) { Vector3 v = transform.position; v.x = 9; transform.position = v; }
         }

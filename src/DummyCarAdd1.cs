@@ -8,6 +8,7 @@ public class DummyCarAdd1 : MonoBehaviour
 {
     public Transform CarCrushSound;
     private string tagCollider;
+    private bool blnDestroyed;
 
     public void FixedUpdate()
     {
@@ -21,9 +22,9 @@ public class DummyCarAdd1 : MonoBehaviour
         }
 
         // Despawns when it is more than 2000 units ahead or 10 units behind the player.
-        if ((transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
+        if (!blnDestroyed && (transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
         {
-            Destroy(gameObject); ResourcesLoad.arrCount_CarsPerLane[1] -= 1;
+            Destroy(gameObject); ResourcesLoad.arrCount_CarsPerLane[1] -= 1; blnDestroyed = true;
         }
         // Clamps a car that was lifted by a collision back down to y = 0.
         if (transform.position.y >= 3)
@@ -39,6 +40,8 @@ public class DummyCarAdd1 : MonoBehaviour
 
     public void OnCollisionEnter(Collision collision)
     {
+        // Destroy waits for the step to end; a car already destroyed is not counted off again.
+        if (blnDestroyed) return;
         tagCollider = collision.gameObject.tag;
         if (tagCollider == "Car")
         {
@@ -49,7 +52,7 @@ public class DummyCarAdd1 : MonoBehaviour
             if (showLogo.soundOnOff == 1) Instantiate(CarCrushSound, new Vector3(transform.position.x, transform.position.y, (transform.position.z)), Quaternion.identity);
             GlobalDefinitions.CrushBonus();
             Destroy(gameObject);
-            ResourcesLoad.arrCount_CarsPerLane[1] -= 1;
+            ResourcesLoad.arrCount_CarsPerLane[1] -= 1; blnDestroyed = true;
         }
 
         else if (tagCollider == "Obstacle")
@@ -67,7 +70,7 @@ public class DummyCarAdd1 : MonoBehaviour
         else if (tagCollider == "DummyCar")
         {
             rigidbody.sleepVelocity = 0.1f;
-            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[1] -= 1;
+            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[1] -= 1; blnDestroyed = true;
         }
     }
 

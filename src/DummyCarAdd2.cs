@@ -8,6 +8,7 @@ public class DummyCarAdd2 : MonoBehaviour
 {
     public Transform CarCrushSound;
     private string tagCollider;
+    private bool blnDestroyed;
 
     public void FixedUpdate()
     {
@@ -19,9 +20,9 @@ public class DummyCarAdd2 : MonoBehaviour
         }
 
         // Same despawn window as the other lanes: more than 2000 ahead or 10 behind the player.
-        if ((transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
+        if (!blnDestroyed && (transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
         {
-            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[0] -= 1;
+            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[0] -= 1; blnDestroyed = true;
         }
         if (transform.position.y >= 3)
         {
@@ -36,6 +37,8 @@ public class DummyCarAdd2 : MonoBehaviour
 
     public void OnCollisionEnter(Collision collision)
     {
+        // Destroy waits for the step to end; a car already destroyed is not counted off again.
+        if (blnDestroyed) return;
         tagCollider = collision.gameObject.tag;
         // Crash by the player: it leaves a wreck and a sound, gives the bonus and takes one off
         // the lane-0 count.
@@ -46,7 +49,7 @@ public class DummyCarAdd2 : MonoBehaviour
             if (showLogo.soundOnOff == 1) Instantiate(CarCrushSound, new Vector3(transform.position.x, transform.position.y, (transform.position.z)), Quaternion.identity);
             GlobalDefinitions.CrushBonus();
             Destroy(gameObject);
-            ResourcesLoad.arrCount_CarsPerLane[0] -= 1;
+            ResourcesLoad.arrCount_CarsPerLane[0] -= 1; blnDestroyed = true;
         }
 
         else if (tagCollider == "Obstacle")
@@ -70,7 +73,7 @@ public class DummyCarAdd2 : MonoBehaviour
         else if (tagCollider == "DummyCar")
         {
             rigidbody.sleepVelocity = 0.1f;
-            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[0] -= 1;
+            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[0] -= 1; blnDestroyed = true;
         }
     }
     /// <summary>

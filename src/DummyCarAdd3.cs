@@ -9,6 +9,7 @@ public class DummyCarAdd3 : MonoBehaviour
 {
     public Transform CarCrushSound;
     private string tagCollider;
+    private bool blnDestroyed;
 
     public void FixedUpdate()
     {
@@ -19,9 +20,9 @@ public class DummyCarAdd3 : MonoBehaviour
             transform.position = vz;
         }
 
-        if ((transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
+        if (!blnDestroyed && (transform.position.z >= GlobalDefinitions.goCar.transform.position.z + 2000 || transform.position.z <= GlobalDefinitions.goCar.transform.position.z - 10))
         {
-            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[2] -= 1;
+            Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[2] -= 1; blnDestroyed = true;
         }
         if (transform.position.y >= 3)
         {
@@ -38,6 +39,8 @@ public class DummyCarAdd3 : MonoBehaviour
     /// </summary>
     public IEnumerator OnCollisionEnter(Collision collision)
     {
+        // Destroy waits for the step to end; a car already destroyed is not counted off again.
+        if (blnDestroyed) yield break;
         tagCollider = collision.gameObject.tag;
         // Crash by the player: it leaves a wreck and a sound, gives the bonus and takes one off
         // the lane-2 count.
@@ -48,7 +51,7 @@ public class DummyCarAdd3 : MonoBehaviour
             if (showLogo.soundOnOff == 1) Instantiate(CarCrushSound, new Vector3(transform.position.x, transform.position.y, (transform.position.z)), Quaternion.identity);
             GlobalDefinitions.CrushBonus();
             Destroy(gameObject);
-            ResourcesLoad.arrCount_CarsPerLane[2] -= 1;
+            ResourcesLoad.arrCount_CarsPerLane[2] -= 1; blnDestroyed = true;
         }
         else if (tagCollider == "Obstacle")
         {
@@ -71,7 +74,9 @@ public class DummyCarAdd3 : MonoBehaviour
         else if (tagCollider == "DummyCar")
         {
             rigidbody.sleepVelocity = 0.1f;
-            // Waits 0.1 s before removing the car; the count goes down only after the wait.
+            // Waits 0.1 s before removing the car; the count goes down only after the wait, and
+            // nothing counts it off meanwhile.
+            blnDestroyed = true;
             yield return new WaitForSeconds(0.1f);
             Destroy(gameObject);ResourcesLoad.arrCount_CarsPerLane[2] -= 1;
         }

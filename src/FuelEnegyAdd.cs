@@ -10,6 +10,7 @@ public class FuelEnegyAdd : MonoBehaviour
 
 	private RaycastHit hit;
 	private bool blnRaySet;
+	private bool blnDestroyed;
 	public Transform goGlowIndicator;
 	
 	public void FixedUpdate ()
@@ -44,7 +45,7 @@ public class FuelEnegyAdd : MonoBehaviour
 		// that value.
 		if(Physics.Raycast(ray, out hit, Car.IncreaseMotSpeed1+5))
 		{
-			if(hit.collider.gameObject.tag == "Car")
+			if(hit.collider.gameObject.tag == "Car" && !blnDestroyed)
 			{
 				Vector3 milestonePos = GlobalDefinitions.goFuelEmptyMileStone.transform.position;
 				// A pickup pushes the fuel-empty milestone forward by intFuelIncrement (5000
@@ -56,8 +57,10 @@ public class FuelEnegyAdd : MonoBehaviour
 				Car.goFuelRed.transform.position = fuelRedPos;
 				if (showLogo.soundOnOff == 1)
 					Object.Instantiate (PetrolBonusSound, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-				// Removing the can stops later frames from adding its fuel again.
+				// Destroy waits for the step to end, so the flag stops a second check from adding its
+				// fuel again.
 				Object.Destroy(gameObject);
+				blnDestroyed = true;
 			}
 		}
 	}

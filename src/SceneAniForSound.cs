@@ -12,7 +12,7 @@ public class SceneAniForSound : MonoBehaviour {
 		// otherwise Start does nothing.
 		if(showLogo.soundOnOff==1)
 		{
-			Instantiate(BgSound,new Vector3(	transform.position.x,
+			BgSound = (Transform)Instantiate(BgSound,new Vector3(	transform.position.x,
 												transform.position.y,
 												transform.position.z),
 			 				Quaternion.identity);	

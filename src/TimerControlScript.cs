@@ -133,7 +133,7 @@ public class TimerControlScript : MonoBehaviour
 				Time.timeScale = 1f;
 			} else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(text, "Cancel") && isShowlogo) {
 				isShowlogo = false;
-				Time.timeScale = 1f;
+				if (pauseVar == 0) Time.timeScale = 1f;
 			}
 		}
 
@@ -141,8 +141,9 @@ public class TimerControlScript : MonoBehaviour
 		public virtual void OnGUI () {
 			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((1f * Screen.width) / 1024, (1f * Screen.height) / 768, (float)1));
 			GUI.Label(new Rect((float)832, (float)708, (float)100, (float)36), Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, Mathf.Floor(Levels)), myStyle);
-			// Only the integer 1 matches here; while it holds, the clock runs at half speed.
-			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(timeStop, 1)) seconds -= Time.deltaTime / 2;
+			// Only the integer 1 matches here; while it holds, the clock runs at half speed, once a
+			// frame on its repaint.
+			if (Event.current.type == EventType.Repaint && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(timeStop, 1)) seconds -= Time.deltaTime / 2;
 			// The warning shows under 11 seconds left (but above zero) or when under 3000 distance
 			// of fuel remains, whichever comes first.
 			if ((!(seconds >= 11) && seconds > 0) || GlobalDefinitions.intDistLeftWithFuel < 3000) GUI.Label(new Rect(379, 64, 398, 151), hurryup);
@@ -291,8 +292,8 @@ public class TimerControlScript : MonoBehaviour
 					if (GUI.Button(new Rect((float)260, (float)705, (float)120, (float)200), string.Empty, string.Empty)) {
 						if (showLogo.soundOnOff == 1) audio.Play();
 						isShowlogo = true;
-						// The game stays frozen until the player answers the alert; both answers
-						// restore time scale to 1.
+						// The game stays frozen until the player answers the alert; Ok, or Cancel
+						// while not paused, restores time scale to 1.
 						Time.timeScale = (float)0;
 						EtceteraAndroid.showAlert("Are you sure?", "Game progress will not be saved", "Ok", "Cancel");
 					}

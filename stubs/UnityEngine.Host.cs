@@ -417,6 +417,19 @@ namespace UnityEngine
 		public static implicit operator GUIStyle(string name) { return new GUIStyle(); }
 	}
 
+	/// <summary>The event a GUI pass handles: the host's one pass a frame is the repaint.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+
+		public EventType type { get { return EventType.Repaint; } }
+	}
+
+	public enum EventType
+	{
+		Repaint
+	}
+
 	/// <summary>Draws nothing: buttons answer the host's click, labels keep their text for the host.</summary>
 	public static class GUI
 	{

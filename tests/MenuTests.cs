@@ -110,6 +110,10 @@ public class MenuTests : Play
 		Do("frames 80");
 		Assert.Equal(1, CarAnim.SignalValue);
 		Assert.True(CarAnim.IncreaseMotSpeed1 > 0);
+		// Once the car falls more than 50 behind the camera, it is removed.
+		GameObject.Find("MainCamera").transform.position = new Vector3(0, 5, GameObject.Find("Car").transform.position.z + 60);
+		Do("frames 1");
+		Assert.Null(GameObject.Find("Car"));
 		Assert.StartsWith("scene mainScene", Do("frames 10"));
 	}
 

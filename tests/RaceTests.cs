@@ -102,6 +102,15 @@ public class RaceTests : Play
 		float z = first.transform.position.z;
 		Do("frames 1");
 		Assert.True(!first || first.transform.position.z > z);
+		// Two cars of a lane that touch as they fall 10 behind the car are counted off once each.
+		for (int lane = 0; lane < 2; lane++)
+		{
+			GameObject[] pair = GameObject.FindGameObjectsWithTag("DummyCar").Where(o => o.transform.position.x == lanes[lane]).Take(2).ToArray();
+			Assert.Equal(2, pair.Length);
+			foreach (GameObject other in pair) other.transform.position = new Vector3(lanes[lane], 2, Player.position.z - 20);
+			Do("frames 1");
+			Assert.Equal(ResourcesLoad.arrCount_CarsPerLane[lane] - 1, GameObject.FindGameObjectsWithTag("DummyCar").Count(o => o.transform.position.x == lanes[lane]));
+		}
 	}
 
 	[Fact]
@@ -230,6 +239,9 @@ public class RaceTests : Play
 		Assert.Equal(0, Time.timeScale);
 		Assert.StartsWith("scene mainScene", Do("answer Cancel"));
 		Assert.Equal(1, Time.timeScale);
+		// Cancel while paused leaves the race paused.
+		Do("click 400 730", "frames 10", "click 300 730", "answer Cancel", "frames 10");
+		Assert.Equal(0, Time.timeScale);
 		Do("click 300 730");
 		string shown = Do("answer Ok");
 		Assert.Contains("[ad] pause_menu", shown);
