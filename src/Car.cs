@@ -149,16 +149,14 @@ public class Car : MonoBehaviour {
 			// Tilt steering has no lane snapping, so x is clamped to the outer lanes at -9 and 9.
 			if(transform.position.x >= 9)
 			{	
-				int x1 = 9;
 				Vector3 pos = transform.position;
-				pos.x = x1;
+				pos.x = 9;
 				transform.position = pos;
 			}
 			else if(transform.position.x <= -9)
 			{	
-				int x2 =-9;
 				Vector3 pos = transform.position;
-				pos.x = x2;
+				pos.x = -9;
 				transform.position = pos;
 			}
 		}
@@ -233,12 +231,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 	public virtual void  Update (){
 		if (TimerControlScript.pauseVar == 1)
 			return;
-		float a4 ; 
-		Vector3 shadowPos;
-		float x ;
-		a4 = transform.position.x ; 
-		shadowPos = MainCarShadow1.position; 
-		shadowPos.x = x = a4 ; 
+		Vector3 shadowPos = MainCarShadow1.position;
+		shadowPos.x = transform.position.x;
 		MainCarShadow1.position = shadowPos;
 		if((showLogo.soundOnOff == 1) && (TimerControlScript.pauseVar == 0) && (goBgSound.audio))
 		{
@@ -297,28 +291,16 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 						// assignments that follow move the prefab asset carShift, not the spawned
 						// copy.
 						Instantiate(carShift, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-						float a5 ;
-						Vector3 position;
-						float x0;
-						a5 =transform.position.x ; 
-						position = carShift.transform.position; 
-						position.x = x0 = a5 ; 
+						Vector3 position = carShift.transform.position;
+						position.x = transform.position.x;
 						carShift.transform.position = position;
 						
-						float a6 ;
-						Vector3 position0;
-						float x1;
-						a6 = transform.position.y ; 
-						position0 = carShift.transform.position; 
-						position0.y = x1 = a6 ; 
+						Vector3 position0 = carShift.transform.position;
+						position0.y = transform.position.y;
 						carShift.transform.position = position0;
 						
-						float a7 ;
-						Vector3 position1;
-						float x2;
-						a7 = transform.position.z ; 
-						position1 = carShift.transform.position; 
-						position1.z = x2 = a7 ; 
+						Vector3 position1 = carShift.transform.position;
+						position1.z = transform.position.z;
 						carShift.transform.position = position1;
 						
 					}
@@ -339,29 +321,16 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				if (showLogo.soundOnOff == 1)
 					{
 						Instantiate(carShift, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-						float a8 ;
-						Vector3 position2;
-						float x3;
-						a8 = transform.position.x ;
-						position2 = carShift.transform.position; 
-						position2.x = x3 = a8 ;
+						Vector3 position2 = carShift.transform.position;
+						position2.x = transform.position.x;
 						carShift.transform.position = position2;
 						
-						float a9 ;
-						Vector3 position3;
-						float x4;
-						a9 = transform.position.y ; 
-						position3 = carShift.transform.position; 
-						position3.y = x4 = a9 ; 
+						Vector3 position3 = carShift.transform.position;
+						position3.y = transform.position.y;
 						carShift.transform.position = position3;
 						
-						float a10 ;
-						Vector3 position4;
-						float x5;
-						a10 = transform.position.z ;
-						 
-						position4 = carShift.transform.position; 
-						position4.z = x5 = a10 ; 
+						Vector3 position4 = carShift.transform.position;
+						position4.z = transform.position.z;
 						carShift.transform.position = position4;
 						
 						
@@ -382,27 +351,15 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				if (showLogo.soundOnOff == 1)
 					{		
 						Instantiate(carShift, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-						float a11 ;
-						Vector3 position5;
-						float x6;
-						a11 = transform.position.x ; 
-						position5 = carShift.transform.position; 
-						position5.x = x6 = a11 ; 
+						Vector3 position5 = carShift.transform.position;
+						position5.x = transform.position.x;
 						carShift.transform.position = position5;
-						float a12 ;
-						Vector3 position6;
-						float x7;
-						a12 = transform.position.y ; 
-						position6 = carShift.transform.position; 
-						position6.y = x7= a12 ; 
+						Vector3 position6 = carShift.transform.position;
+						position6.y = transform.position.y;
 						carShift.transform.position = position6;
 						
-						float a13 ;
-						Vector3 position7;
-						float x8;
-						a13 = transform.position.z ; 
-						position7 = carShift.transform.position; 
-						position7.z = x8 = a13 ; 
+						Vector3 position7 = carShift.transform.position;
+						position7.z = transform.position.z;
 						carShift.transform.position = position7;
 						
 					}
@@ -422,27 +379,15 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				if (showLogo.soundOnOff == 1)
 					{
 						Instantiate(carShift, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-						float a14 ;
-				Vector3 position8;
-				float x9;
-				a14 = transform.position.x ; 
-				position8 = carShift.transform.position; 
-				position8.x = x9 = a14 ; 
+				Vector3 position8 = carShift.transform.position;
+				position8.x = transform.position.x;
 				carShift.transform.position = position8;
-				float a15 ;
-				Vector3 position9;
-				float x10;
-				a15 = transform.position.y ;
-				position9 = carShift.transform.position;
-				position9.y = x10 = a15 ; 
+				Vector3 position9 = carShift.transform.position;
+				position9.y = transform.position.y;
 				carShift.transform.position = position9;
 				
-				float a16 ;
-				Vector3 position10;
-				float x11;
-				a16 = transform.position.z ;
-				position10 = carShift.transform.position;
-				position10.z = x11 = a16 ; 
+				Vector3 position10 = carShift.transform.position;
+				position10.z = transform.position.z;
 				carShift.transform.position = position10;
 					}
 					
@@ -459,32 +404,24 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 			// pulled back to 0 on the next frame while x is still within -3.9 to 4.1.
 			if (!(transform.position.x < -3.9f) && !(transform.position.x > 4.1f))
 			{
-					float a17 ; 
-					Vector3 pos0;
-					float x12;
-					a17 = 0; 
-					pos0 = transform.position ;
-					pos0.x =x12 = a17 ;
+					Vector3 pos0 = transform.position;
+					pos0.x = 0;
 					transform.position = pos0; 
 					
 			}
 			else if (!(transform.position.x < -25) && !(transform.position.x > -4.1f))
 			{
 				
-					float a = -9; 
-					Vector3 p = transform.position ;
-					float x14;
-					p.x = x14 = a ;
+					Vector3 p = transform.position;
+					p.x = -9;
 					transform.position = p;
 					
 			}
 			else if (!(transform.position.x < 4) && !(transform.position.x > 25))
 			{
 				
-					float a22 = 9; 
-					Vector3 pos5 = transform.position ;
-					float x15;
-					pos5.x = x15 = a22 ;
+					Vector3 pos5 = transform.position;
+					pos5.x = 9;
 					transform.position = pos5; 
 			}
 		}
@@ -492,12 +429,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		// If a jump or bounce lifts the car to y 4 or above, it is put back on the road at -1.17.
 		if (!(transform.position.y < 4.0f ))
 		{
-					float a30 ; 
-					Vector3 pos3 ;
-					float x16;
-					a30 = -1.17f ; 
-					pos3 = transform.position ;
-					pos3.y = x16 = a30 ;
+					Vector3 pos3 = transform.position;
+					pos3.y = -1.17f;
 					transform.position = pos3;
 					
 		}
@@ -505,7 +438,7 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		// units. It goes negative once the car passes the milestone, which also blocks jump
 		// touches below.
 		GlobalDefinitions.intDistLeftWithFuel  = Mathf.FloorToInt(GlobalDefinitions.goFuelEmptyMileStone.transform.position.z - GlobalDefinitions.goCar.transform.position.z);
-		if(GlobalDefinitions.intDistLeftWithFuel < 1200)
+		if(GlobalDefinitions.intDistLeftWithFuel < GlobalDefinitions.intFuelAlertDistance)
 		{
 			// Only one fuel can exists at a time; a new one spawns only once
 			// GlobalDefinitions.goFuelCan is gone and fewer than 1200 units of fuel distance
@@ -515,7 +448,7 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				int intMaxFuelNumber = 0 ; 
 				
 				// Records up to two lane x values other than the car's lane into arrFuelPos, which
-				// has length 2. If intCarPos matches none of CarPos_Left, 0 or 9, a third write
+				// has length 2. If intCarPos matches none of the three CarPos values, a third write
 				// would run past the array.
 				if( GlobalDefinitions.intCarPos != GlobalDefinitions.CarPos_Left)
 				{
@@ -524,20 +457,20 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 					
 				}
 				
-				if( GlobalDefinitions.intCarPos != 0)	
+				if( GlobalDefinitions.intCarPos != GlobalDefinitions.CarPos_Middle)	
 				{
-					arrFuelPos[intMaxFuelNumber] = 0 ; 
+					arrFuelPos[intMaxFuelNumber] = GlobalDefinitions.CarPos_Middle ; 
 					intMaxFuelNumber++ ; 
 				}
-				if( GlobalDefinitions.intCarPos != 9)	
+				if( GlobalDefinitions.intCarPos != GlobalDefinitions.CarPos_Right)	
 				{
-					arrFuelPos[intMaxFuelNumber] = 9 ; 
+					arrFuelPos[intMaxFuelNumber] = GlobalDefinitions.CarPos_Right ; 
 					intMaxFuelNumber++ ; 
 				}
 				// Random.value is in [0,1], so RoundToInt picks index 0 or 1 only; the can spawns
 				// 700 units ahead and 4 above the car, in one of the first two lanes recorded in
 				// arrFuelPos.
-				GlobalDefinitions.goFuelCan =  Instantiate(FuelEnergy, new Vector3(arrFuelPos[Mathf.RoundToInt(Random.value)], transform.position.y + 4 , transform.position.z + 700), Quaternion.Euler(0 , 180 , 0)) as GameObject;
+				GlobalDefinitions.goFuelCan =  Instantiate(FuelEnergy, new Vector3(arrFuelPos[Mathf.RoundToInt(Random.value)], transform.position.y + 4 , transform.position.z + GlobalDefinitions.intFuelCanPos), Quaternion.Euler(0 , 180 , 0)) as GameObject;
 				 
 			}
 		}
@@ -554,10 +487,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		{
 			// Time.time * 2 % 2 ramps z from 0 toward 2 and wraps about once a second. Moving the
 			// red gauge back and forth in depth this way makes it flash.
-			float a23 = Time.time * 2 % 2; 
-			Vector3 pos2 = goFuelRed.transform.position ;
-			float x17;
-			pos2.z = x17 = a23 ;
+			Vector3 pos2 = goFuelRed.transform.position;
+			pos2.z = Time.time * 2 % 2;
 			
 			goFuelRed.transform.position =  pos2 ; 
 			
@@ -580,10 +511,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		pos_jump = -3.0f;
 		mahi = false;
 		TimerControlScript.pauseVar = 0;
-		int a = 0; 
-		Vector3 pos = transform.position; 
-		float x ;
-		pos.x = x = a; 
+		Vector3 pos = transform.position;
+		pos.x = 0;
 		transform.position = pos ;
 		
 		mahi1 = 0;
@@ -666,27 +595,17 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 	/// </summary>
 	public virtual void  leftmove (){
 		posleft -= 0.3f ;
-		float a ;
-		Vector3 pos ;
-		float x ;
-		float a0;
-		Vector3 pos0;
-		float x0;
-		a = transform.position.x ; 
-		pos = MainCarShadow1.position ; 
-		pos.x = x = a ;
+		Vector3 pos = MainCarShadow1.position;
+		pos.x = transform.position.x;
 		MainCarShadow1.position = pos ; 
-		a0 = posleft;
-		pos0 = transform.position;
-		pos0.x = x0= a0;
+		Vector3 pos0 = transform.position;
+		pos0.x = posleft;
 		transform.position = pos0;
 		if (!(transform.position.x > -9))
 		{
 			posleft = 0;
-			int x1 = -9; 
-			Vector3 pos1 = transform.position ;
-			float x2;
-			pos1.x = x2 = x1 ;
+			Vector3 pos1 = transform.position;
+			pos1.x = -9;
 			transform.position = pos1;
 			transform.eulerAngles = new Vector3(0 , 0 , 0);
 			CancelInvoke("leftmove");
@@ -700,28 +619,18 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 	/// </summary>
 	public virtual void  rightmove (){
 		posright +=  0.3f ;
-		float a ;
-		Vector3 pos ;
-		float x ;
-		float a0;
-		Vector3 pos0;
-		float x0;
-		a = transform.position.x ; 
-		pos = MainCarShadow1.position ; 
-		pos.x = x = a ;
+		Vector3 pos = MainCarShadow1.position;
+		pos.x = transform.position.x;
 		MainCarShadow1.position = pos ;
-		a0 = posright;
-		pos0 = transform.position;
-		pos0.x = x0= a0;
+		Vector3 pos0 = transform.position;
+		pos0.x = posright;
 		transform.position = pos0;
 		if (!(transform.position.x < 9))
 		{
 			posright = 0;
 			
-			int x1 = 9; 
-			Vector3 pos1 = transform.position ;
-			float x2;
-			pos1.x = x2 = x1 ;
+			Vector3 pos1 = transform.position;
+			pos1.x = 9;
 			transform.position = pos1;
 			transform.eulerAngles = new Vector3(0 , 0 , 0);
 			CancelInvoke("rightmove");
@@ -736,28 +645,18 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 	/// </summary>
 	public virtual void  moveleft (){
 		pos_LeftToRight +=  0.3f ;
-		float a ;
-		Vector3 pos ;
-		float x ;
-		float a0;
-		Vector3 pos0;
-		float x0;
-		a = transform.position.x ; 
-		pos = MainCarShadow1.position ; 
-		pos.x = x = a ;
+		Vector3 pos = MainCarShadow1.position;
+		pos.x = transform.position.x;
 		MainCarShadow1.position = pos ;
-		a0 = pos_LeftToRight;
-		pos0 = transform.position;
-		pos0.x = x0= a0;
+		Vector3 pos0 = transform.position;
+		pos0.x = pos_LeftToRight;
 		transform.position = pos0;
 		if (!(transform.position.x < 0 ))
 		{
 			pos_LeftToRight = -8;
 			
-			int x1 = 0; 
-			Vector3 pos1 = transform.position ;
-			float x2;
-			pos1.x = x2 = x1 ;
+			Vector3 pos1 = transform.position;
+			pos1.x = 0;
 			transform.position = pos1;
 			transform.eulerAngles = new Vector3(0 , 0 , 0);
 			CancelInvoke("moveleft");
@@ -771,28 +670,18 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 	/// </summary>
 	public virtual void  moveright (){
 		pos_RightToLeft -= 0.3f ;
-		float a ;
-		Vector3 pos ;
-		float x ;
-		float a0;
-		Vector3 pos0;
-		float x0;
-		a = transform.position.x ; 
-		pos = MainCarShadow1.position ; 
-		pos.x = x = a ;
+		Vector3 pos = MainCarShadow1.position;
+		pos.x = transform.position.x;
 		MainCarShadow1.position = pos ;
-		a0 = pos_RightToLeft;
-		pos0 = transform.position;
-		pos0.x = x0= a0;
+		Vector3 pos0 = transform.position;
+		pos0.x = pos_RightToLeft;
 		transform.position = pos0;
 		if (!(transform.position.x > 0))
 		{
 			pos_RightToLeft = 8 ; 
 			transform.eulerAngles = new Vector3(0 , 0 , 0);
-			int x1 = 0; 
-			Vector3 pos1 = transform.position ;
-			float x2;
-			pos1.x = x2 = x1 ;
+			Vector3 pos1 = transform.position;
+			pos1.x = 0;
 			transform.position = pos1;
 			CancelInvoke("moveright");
 		}
@@ -828,10 +717,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 			CarFalse = 0 ;  
 			if (!(transform.position.x < -4.1f) && !(transform.position.x > 4.1f))
 				{
-					int a1 = 0; 
-					Vector3 pos8 = transform.position ; 
-					float x22;
-					pos8.x = x22 = a1 ; 
+					Vector3 pos8 = transform.position;
+					pos8.x = 0;
 					transform.position = pos8 ;
 					
 					
@@ -839,10 +726,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				else if (!(transform.position.x < -13) && !(transform.position.x > -4.1f))
 				{
 					
-					int a3 = -9;
 					Vector3 position12 = transform.position;
-					float x24;
-					position12.x = x24 = a3;
+					position12.x = -9;
 					transform.position = position12;
 					
 					
@@ -850,10 +735,8 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 				else if (!(transform.position.x < 4) && !(transform.position.x > 13))
 				{
 					
-					int a22 = 9;
 					Vector3 position13 = transform.position;
-					float x25;
-					position13.x = x25 = a22 ;
+					position13.x = 9;
 					transform.position = position13;
 
 				}
@@ -874,28 +757,22 @@ if (!(TimerControlScript.seconds < 1) && showLogo.playControl == "buttons" && Eq
 		if (!(transform.position.x < -3.9f) && !(transform.position.x > 4.1f))
 		{
 			
-			int a1 = 0;
 			Vector3 position1 = transform.position;
-			float x1;
-			position1.x = x1 = a1;
+			position1.x = 0;
 			transform.position = position1;
 		}
 		else if (!(transform.position.x < -13) && !(transform.position.x > -4.1f))
 		{
 			
-			int a3 = -9;
 			Vector3 position3 = transform.position;
-			float x3;
-			position3.x = x3 = a3;
+			position3.x = -9;
 			transform.position = position3;
 		}
 		else if (!(transform.position.x < 4) && !(transform.position.x > 13))
 		{
 			
-			int a = 9;
 			Vector3 position = transform.position;
-			float x;
-			position.x = x = a;
+			position.x = 9;
 			transform.position = position;
 		}
 		
