@@ -27,7 +27,7 @@ public class AnimatedTextureUV : MonoBehaviour {
     public void  Start (){
 		RoadSpeed = 0.009f;
 		stopGroundAni = 1;
-		this.renderer.material.mainTexture.mipMapBias = -(7);
+		this.renderer.material.mainTexture.mipMapBias = -7;
 		// Ticks every 0.04 s (25 times a second), regardless of frame rate.
 		InvokeRepeating("AnimateTexture", 0, 0.04f);
 	}

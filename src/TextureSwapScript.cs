@@ -22,7 +22,7 @@ public class TextureSwapScript : MonoBehaviour
 		// The swap to the crush texture happens at most once per loop, on the first overlap with
 		// the truck.
 		if(!blnCollided)
-			if(transform.transform.renderer.bounds.Intersects(truck.collider.bounds))
+			if(renderer.bounds.Intersects(truck.collider.bounds))
 			{
 				renderer.material.mainTexture = crushTexture;
 				blnCollided = true;

@@ -45,7 +45,7 @@ public class TimeGainScript : MonoBehaviour {
 								transform.position.z),
 						Quaternion.identity);
 					}
-					TimerControlScript.seconds+=5;
+					TimerControlScript.seconds+=GlobalDefinitions.TimeBonus;
 					destroyTimeGainVessel();
 				}
 			}

@@ -6,7 +6,7 @@ public class mipmap : MonoBehaviour
 	public virtual void Start () {
 		// A strongly negative mip bias makes the sharpest mip levels get picked even at distance.
 		renderer.material.mainTexture.anisoLevel = 9;
-		renderer.material.mainTexture.mipMapBias = (float)-10;
+		renderer.material.mainTexture.mipMapBias = -10;
 	}
 	
 	/// <summary>
