@@ -29,11 +29,8 @@ public class DummyCarAdd1 : MonoBehaviour
         // Clamps a car that was lifted by a collision back down to y = 0.
         if (transform.position.y >= 3)
         {
-            int temp;
-            temp = 0;
-
             Vector3 v = transform.position;
-            v.y = temp;
+            v.y = 0;
             transform.position = v;
         }
     }
@@ -79,10 +76,8 @@ public class DummyCarAdd1 : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        int temp;
-        temp = 0;
         Vector3 v = transform.position;
-        v.x = temp;
+        v.x = 0;
         transform.position = v;
     }
 }

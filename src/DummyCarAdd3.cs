@@ -26,11 +26,8 @@ public class DummyCarAdd3 : MonoBehaviour
         }
         if (transform.position.y >= 3)
         {
-            int temp;
-            temp = 0;
-
             Vector3 v = transform.position;
-            v.y = temp;
+            v.y = 0;
             transform.position = v;
         }
     }
@@ -57,18 +54,12 @@ public class DummyCarAdd3 : MonoBehaviour
         {
             // Obstacle contact lifts the car to y = 2 and puts it back in lane x = 9.
             rigidbody.sleepVelocity = 0.1f;
-            int temp2;
-            temp2 = 2;
-
             Vector3 v = transform.position;
-            v.y = temp2;
+            v.y = 2;
             transform.position = v;
 
-            int temp3;
-            temp3 = 9;
-
             Vector3 v2 = transform.position;
-            v2.x = temp3;
+            v2.x = 9;
             transform.position = v2;
         }
         else if (tagCollider == "DummyCar")
@@ -86,11 +77,8 @@ public class DummyCarAdd3 : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        int temp;
-        temp = 9;
-
         Vector3 v = transform.position;
-        v.x = temp;
+        v.x = 9;
         transform.position = v;
     }
 }
