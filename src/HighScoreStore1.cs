@@ -147,8 +147,6 @@ public class HighScoreStore1 : MonoBehaviour {
 	public virtual void  submitHighScore()
 	{
 		float distOfCar = TimerControlScript.score;
-		object hs_get1 = null;
-		object hs_get2 = null;
 		// The score goes to the online board before the local insert.
 		SwarmLeaderboard.submitScore( 7013, distOfCar);
 		EtceteraAndroid.hideProgressDialog();
@@ -245,10 +243,6 @@ public class HighScoreStore1 : MonoBehaviour {
 		if(GUI.Button(new Rect(144, 505+highscorbtn, 50+160, 58), "", "")) {
 			if (showLogo.soundOnOff == 1)
 				audio.Play();
-			string[] items = null;
-			items = new string[2];
-			items[0] = "Clear";
-			items[1] = "Cancel";
 			// The alert appears only when a table is saved. The chosen button comes back through
 			// alertButtonClicked1.
 			if( PlayerPrefs.HasKey("leaderboard1") )

@@ -115,10 +115,6 @@ public class ResourcesLoad : MonoBehaviour
 		AddFuelEnergyright = 1500;
 		AddFuelEnergymiddle = 2000;
 		bndCar = GlobalDefinitions.goCar.collider;
-		Transform carTransform = GlobalDefinitions.goCar.transform;
-		
-		Vector3 carPos = GlobalDefinitions.goCar.transform.position;
-		
 		arrDifficulty_Obstacle[0] = 1000;
 		arrDifficulty_Obstacle[1] = 1200;
 		arrDifficulty_Obstacle[2] = 1400;
@@ -165,26 +161,26 @@ public class ResourcesLoad : MonoBehaviour
 		StoneControl = 30;
 		MainCarControl = 0;
         
-		// Only Difficulty values 0 to 2 set a preset; any other value leaves the global values as
+		// Only DiffLow, DiffMed and DiffHigh set a preset; any other value leaves the global values as
 		// they were. nDifficultyIncAfterLevels must not be zero because Update divides by it.
 		switch(GlobalDefinitions.Difficulty)
 		{
-		case 0:
-			GlobalDefinitions.TopSpeed = 3.5f;
+		case GlobalDefinitions.DiffLow:
+			GlobalDefinitions.TopSpeed = GlobalDefinitions.DiffLowSpeed;
 			GlobalDefinitions.nDifficultyIncAfterLevels = 5;
 			GlobalDefinitions.MaxCarsIncrement = 4;
 			TimerControlScript.LEVEL_TIME = 35;
 			break;
 		
-		case 1: 
-			GlobalDefinitions.TopSpeed = 5.0f;
+		case GlobalDefinitions.DiffMed: 
+			GlobalDefinitions.TopSpeed = GlobalDefinitions.DiffMedSpeed;
 			GlobalDefinitions.nDifficultyIncAfterLevels = 3;
 			GlobalDefinitions.MaxCarsIncrement = 8;
 			TimerControlScript.LEVEL_TIME = 32;
 			break;
 		
-		case 2:
-			GlobalDefinitions.TopSpeed = 7.0f;
+		case GlobalDefinitions.DiffHigh:
+			GlobalDefinitions.TopSpeed = GlobalDefinitions.DiffHighSpeed;
 			GlobalDefinitions.nDifficultyIncAfterLevels = 1;
 			GlobalDefinitions.MaxCarsIncrement = 10;
 			TimerControlScript.LEVEL_TIME = 28;
@@ -239,7 +235,7 @@ public class ResourcesLoad : MonoBehaviour
 		}
 		
 		// creating the time gained vessels
-		if(GlobalDefinitions.intTimeDisplay <= 7 && GlobalDefinitions.intTimeDisplay > 0 &&
+		if(GlobalDefinitions.intTimeDisplay <= GlobalDefinitions.intTimeGainAlert && GlobalDefinitions.intTimeDisplay > 0 &&
 		   GlobalDefinitions.intDistance > 5 && !GlobalDefinitions.goTimeGain &&
 		   intTimeGainedAtLevel != TimerControlScript.Levels)
 		{
@@ -266,7 +262,7 @@ public class ResourcesLoad : MonoBehaviour
 			
 			// Rounding Random.value gives 0 or 1, which picks one of the two free lanes. The z is
 			// capped at 1 before the milestone so the pickup comes before the level ends.
-			float timeGainZPos = GlobalDefinitions.goCar.transform.position.z + 1200;
+			float timeGainZPos = GlobalDefinitions.goCar.transform.position.z + GlobalDefinitions.intTimeGainPos;
 			GlobalDefinitions.goTimeGain = (GameObject)Instantiate(Resources.Load("TimeGainContainer"), 
 					  			new Vector3(arrTimeGainPos[Mathf.RoundToInt(UnityEngine.Random.value)],
 											GlobalDefinitions.goCar.transform.position.y + 4.3f,

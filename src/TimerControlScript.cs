@@ -211,9 +211,8 @@ public class TimerControlScript : MonoBehaviour
 				GUI.Label(new Rect((float)445, (float)(284 - SetGUITexture.setGameOverFont), (float)400, (float)35), "Time up !!!", heading);
 				GUI.Label(new Rect((float)386, (float)(364 - SetGUITexture.setGameOverFont), (float)400, (float)35), Boo.Lang.Runtime.RuntimeServices.op_Addition("Your final score: ", Mathf.Floor(score)), subtitle);
 			} else if (GlobalDefinitions.intDistLeftWithFuel <= 0 && !GlobalDefinitions.goCar.animation.IsPlaying("obstacle") && !GlobalDefinitions.goCar.animation.IsPlaying("jump")) {
-				int fuelAlpha = 0;
 				Color fuelColor = GameObject.Find("fuel_green").guiTexture.color;
-				fuelColor.a = fuelAlpha;
+				fuelColor.a = 0;
 				GameObject.Find("fuel_green").guiTexture.color = fuelColor;
 				Destroy(Car.goBgSound.audio);
 				Destroy(Car.goMainCarSound.audio);

@@ -294,19 +294,17 @@ public class showLogo : MonoBehaviour
 			pixelInset3.x = (xGlowDifficulty + 240) * (SetGUITexture.screenWidth / 1024);
 			goGlowDifficulty.guiTexture.pixelInset = pixelInset3;
 		}
-		string a = playControl;
-		if (a == "acceleration")
+		if (playControl == "acceleration")
 		{
 			goGlowControlAcc.active = true;
 			goGlowControlBtn.active = false;
 		}
-		else if (a == "buttons")
+		else if (playControl == "buttons")
 		{
 			goGlowControlAcc.active = false;
 			goGlowControlBtn.active = true;
 		}
-		int num4 = soundOnOff;
-		if (num4 == 1)
+		if (soundOnOff == 1)
 		{
 			// Deactivating BackGroundSound stops the music. Update only restarts it while
 			// soundOnOff is 1.
@@ -314,7 +312,7 @@ public class showLogo : MonoBehaviour
 			goGlowSoundOn.active = true;
 			goGlowSoundOff.active = false;
 		}
-		else if (num4 == 0)
+		else if (soundOnOff == 0)
 		{
 			BackGroundSound.SetActiveRecursively(false);
 			goGlowSoundOn.active = false;
@@ -500,18 +498,17 @@ public class showLogo : MonoBehaviour
 	/// </summary>
 	public virtual void displayStatus(SettingsFlags toDoFlag)
 	{
-		SettingsFlags settingsFlags = toDoFlag;
-		if (settingsFlags == SettingsFlags.Closed || settingsFlags == SettingsFlags.TScore_Closed || settingsFlags == SettingsFlags.Help_Closed)
+		if (toDoFlag == SettingsFlags.Closed || toDoFlag == SettingsFlags.TScore_Closed || toDoFlag == SettingsFlags.Help_Closed)
 		{
 			dispSettings(false);
 			dispTScore(false);
 		}
-		else if (settingsFlags == SettingsFlags.Opened)
+		else if (toDoFlag == SettingsFlags.Opened)
 		{
 			dispSettings(true);
 			dispTScore(false);
 		}
-		else if (settingsFlags == SettingsFlags.TScore_Opened)
+		else if (toDoFlag == SettingsFlags.TScore_Opened)
 		{
 			dispSettings(false);
 			dispTScore(true);

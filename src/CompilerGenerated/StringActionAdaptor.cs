@@ -8,9 +8,9 @@ namespace CompilerGenerated
 	internal sealed class StringActionAdaptor
 	{
 
-		protected l target;
+		protected ObjectCallable target;
 
-		public StringActionAdaptor(l from)
+		public StringActionAdaptor(ObjectCallable from)
 		{
 			this.target = from;
 		}
@@ -23,7 +23,7 @@ namespace CompilerGenerated
 		/// <summary>
 		/// Each call wraps a fresh adaptor, so two results for one target never compare equal.
 		/// </summary>
-		public static Action<string> Adapt(l from)
+		public static Action<string> Adapt(ObjectCallable from)
 		{
 			return new Action<string>(new CompilerGenerated.StringActionAdaptor(from).Invoke);
 		}

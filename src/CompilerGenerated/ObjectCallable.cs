@@ -6,5 +6,5 @@ namespace CompilerGenerated
 	/// A callable that takes one object, as StringActionAdaptor wraps it.
 	/// </summary>
 	[Serializable()]
-	public delegate void l(object arg);
+	public delegate void ObjectCallable(object arg);
 }
